@@ -1,0 +1,392 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace Produire
+{
+	/// <summary>
+	/// プロデールの名前の比較を行います。
+	/// </summary>
+	public class NamingComparer : IEqualityComparer<string>, IEqualityComparer<char>
+	{
+		/// <summary>
+		/// The only instance; the constructor is private.
+		/// </summary>
+		public static NamingComparer Default = new NamingComparer();
+		private NamingComparer() { }
+
+		/// <summary>
+		/// Index-aligned with PHILIC: a half-width katakana at position i maps to the full-width
+		/// character at the same position.
+		/// </summary>
+		const string PHALIC = "ｦｧｨｩｪｫｬｭｮｯｰｱｲｳｴｵｶｷｸｹｺｻｼｽｾｿﾀﾁﾂﾃﾄﾅﾆﾇﾈﾉﾊﾋﾌﾍﾎﾏﾐﾑﾒﾓﾔﾕﾖﾗﾘﾙﾚﾛﾜﾝﾞﾟ";
+		const string PHILIC = "ヲァィゥェォャュョッーアイウエオカキクケコサシスセソタチツテトナニヌネノハヒフヘホマミムメモヤユヨラリルレロワン゛゜";
+		const char PHALIC_ﾟ = 'ｦ';
+		const char PHALIC_ﾞ = 'ﾟ';
+		const char PHILIC_ﾞ = 'ヲ';
+		const char PHILIC_ﾟ = '゜';
+
+		const char HILIC_BEGIN_a = 'ぁ';
+		const char HILIC_END_n = 'ん';
+
+		const char ALPHABET_BEGIN_a = 'A';
+		const char ALPHABET_END_n = 'Z';
+		const char alphabet_BEGIN_a = 'a';
+		const char alphabet_END_n = 'z';
+		const char ALPHABET_ZEN_BEGIN_a = 'Ａ';
+		const char ALPHABET_ZEN_END_n = 'Ｚ';
+		const char alphabet_ZEN_BEGIN_a = 'ａ';
+		const char alphabet_ZEN_END_n = 'ｚ';
+		const char NUMBER_ZEN_BEGIN_a = '０';
+		const char NUMBER_ZEN_END_a = '９';
+		const char NUMBER_BEGIN_a = '0';
+		const char NUMBER_END_a = '9';
+		/// <summary>
+		/// 一致する動詞かどうか判定する
+		/// </summary>
+		/// <param name="matchVerbStr">モデルとなる動詞</param>
+		/// <param name="inputVerbStr">モデルかどうか判定する文字列</param>
+		public bool VerbEquals(string matchVerbStr, string inputVerbStr)
+		{
+			if (matchVerbStr == null) return false;
+			return this.VerbEquals(matchVerbStr.ToCharArray(), inputVerbStr);
+		}
+		/// <summary>
+		/// 一致する動詞かどうか判定する
+		/// </summary>
+		/// <param name="matchVerbChars">モデルとなる動詞</param>
+		/// <param name="inputVerbStr">モデルかどうか判定する文字列</param>
+		public bool VerbEquals(char[] matchVerbChars, string inputVerbStr)
+		{
+			int endlen = matchVerbChars.Length;
+			int len = inputVerbStr.Length;
+			// An empty string on either side never matches.
+			if (endlen == 0 || len == 0)
+				return false;
+			bool same = endlen == len;
+			int i = 0;
+			// When either word starts with hiragana, every character must match exactly from then
+			// on, and the trailing-hiragana tolerance further down is skipped.
+			bool VoicingSame =
+				(HILIC_BEGIN_a <= matchVerbChars[0] && matchVerbChars[0] <= HILIC_END_n)
+				||
+				(HILIC_BEGIN_a <= inputVerbStr[0] && inputVerbStr[0] <= HILIC_END_n)
+				;
+			for (; i < endlen && i < len; i++)
+			{
+				char a = inputVerbStr[i];
+				if (matchVerbChars[i] != a)
+				{
+					if (VoicingSame)
+					{
+						same = false;
+						break;
+					}
+					// A mismatch where both characters are hiragana is tolerated, except at the
+					// first position. Any other mismatch must agree after folding by Char2Int.
+					if (i == 0 || !(HILIC_BEGIN_a <= matchVerbChars[i] && matchVerbChars[i] <= HILIC_END_n && HILIC_BEGIN_a <= a && a <= HILIC_END_n)) // ボーン
+					{
+						int aa = Char2Int(matchVerbChars[i]);
+						int bb = Char2Int(a);
+						if (aa != bb)
+						{
+							same = false;
+							break;
+						}
+					}
+				}
+			}
+			// When one word is a prefix of the other, the match still holds if everything left
+			// over is hiragana. For example, a model of "開く" against input "開け": the kanji match,
+			// and the differing kana are both hiragana.
+			if (!same && !VoicingSame && (i >= endlen || i >= len))
+			{
+				same = true;
+				while (true)
+				{
+					if (i < endlen)
+					{
+						if (!(HILIC_BEGIN_a <= matchVerbChars[i] && matchVerbChars[i] <= HILIC_END_n))
+						{
+							same = false;
+							break;
+						}
+					}
+					else if (i >= len)
+						break;
+					else
+					{
+						char c = inputVerbStr[i];
+						if (!(HILIC_BEGIN_a <= c && c <= HILIC_END_n))
+						{
+							same = false;
+							break;
+						}
+					}
+					i++;
+				}
+			}
+			if (same)
+			{
+				// A negative ending "ない" has to appear on both sides or neither, so an affirmative
+				// form never matches a negative one.
+				bool Ttheta =
+					matchVerbChars.Length > 2
+					&& matchVerbChars[matchVerbChars.Length - 2] + "" + matchVerbChars[matchVerbChars.Length - 1] == "ない";
+				bool RTtheta =
+					inputVerbStr.EndsWith("ない");
+				if (Ttheta || RTtheta)
+					same = Ttheta && RTtheta;
+			}
+			return same;
+		}
+		/// <summary>
+		/// Folds full-width letters and digits, and lower-case ASCII letters, to upper-case ASCII,
+		/// and maps half-width katakana to full-width. Any other code is returned unchanged. For
+		/// example, 'ａ' becomes 'A' and '５' becomes '5'.
+		/// </summary>
+		static int Char2Int(int a)
+		{
+			if (ALPHABET_ZEN_BEGIN_a <= a && a <= ALPHABET_ZEN_END_n)
+				a -= ALPHABET_ZEN_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
+			else
+			if (alphabet_ZEN_BEGIN_a <= a && a <= alphabet_ZEN_END_n)
+				a -= alphabet_ZEN_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
+			else
+			if (alphabet_BEGIN_a <= a && a <= alphabet_END_n)
+				a -= alphabet_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
+			else
+			if (NUMBER_ZEN_BEGIN_a <= a && a <= NUMBER_ZEN_END_a)
+				a -= NUMBER_ZEN_BEGIN_a - NUMBER_BEGIN_a;  // 0 1 2 3 4 0 1 2 3 4
+			else if (PHALIC[0] <= a && a <= PHALIC[PHALIC.Length - 1])
+			{
+				int i = PHALIC.IndexOf((char)a);
+				a = PHILIC[i];
+			}
+			return a;
+		}
+
+		/// <summary>
+		/// Strings of different length never match, even when the difference is only a combining
+		/// voiced mark. Throws if either string is null.
+		/// </summary>
+		public bool Equals(string x, string y)
+		{
+			int xl = x.Length;
+			if (xl != y.Length)
+				return false;
+			int s = 0;
+			bool r = true;
+			for (int i = 0; i < xl; i++)
+			{
+				if (x[s + i] != y[i])
+				{
+					int a = Char2Int(x[s + i]);
+					int b = Char2Int(y[i]);
+
+					if (a != b)
+					{
+						r = false;
+						break;
+					}
+				}
+			}
+			return r;
+		}
+		/// <summary>
+		/// Must apply the same folding as Char2Int so that strings that are Equal get equal hashes.
+		/// Characters at even and odd positions feed two separate accumulators.
+		/// </summary>
+		public int GetHashCode(string value)
+		{
+			int st1 = 352654597;
+			int st2 = 352654597;
+			bool indexisZero = false;
+			for (int i = 0; i < value.Length; i++)
+			{
+				int @int = value[i];
+				if (ALPHABET_ZEN_BEGIN_a <= @int && @int <= ALPHABET_ZEN_END_n)
+					@int -= ALPHABET_ZEN_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
+				else
+				if (alphabet_ZEN_BEGIN_a <= @int && @int <= alphabet_ZEN_END_n)
+					@int -= alphabet_ZEN_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
+				else
+				if (alphabet_BEGIN_a <= @int && @int <= alphabet_END_n)
+					@int -= alphabet_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
+				else
+				if (NUMBER_ZEN_BEGIN_a <= @int && @int <= NUMBER_ZEN_END_a)
+					@int -= NUMBER_ZEN_BEGIN_a - NUMBER_BEGIN_a;  // 0 1 2 3 4 0 1 2 3 4
+				else if (PHALIC[0] <= @int && @int <= PHALIC[PHALIC.Length - 1])
+				{
+					int index = PHALIC.IndexOf((char)@int);
+					@int = PHILIC[index];
+				}
+
+				if (indexisZero)
+					st1 = ((st1 << 5) + st1 + (st1 >> 27)) ^ @int;
+				else
+					st2 = ((st2 << 5) + st2 + (st2 >> 27)) ^ @int;
+				indexisZero = !indexisZero;
+			}
+
+			return st1 + st2 * 1566083941;
+		}
+
+		public bool Equals(char x, char y)
+		{
+			if (x.Equals(y))
+				return true;
+			int aa = Char2Int(x);
+			int b = Char2Int(y);
+			return aa == b;
+		}
+		public int GetHashCode(char obj)
+		{
+			// Hashes the folded value so it agrees with Equals(char, char).
+			return Char2Int(obj).GetHashCode();
+		}
+		#region ÉçÀÛÉÑ
+
+		/// <summary>
+		/// Like¥“aœ¸E´c
+		/// </summary>
+		public static int MatchRoma(string roma, string yomi)
+		{
+			int romaIndex = 0 /*roman*/, yomiIndex = 0 /*input*/;
+			int hiriCount = Hiri.Length;
+			int ichiCount = Ichi.Length;
+			int posts = roma.Length;
+			// Upper-casing lets input in either case match the upper-case tables.
+			roma = roma.ToUpper();
+			while (romaIndex < posts)
+			{
+				bool matched = false;
+				for (int i = 0; i < hiriCount; i++)
+				{
+					string match = Roman[i];
+					string ins = Hiri[i];
+					if (romaIndex + match.Length - 1 < roma.Length && roma.Substring(romaIndex, match.Length) == match
+						&& yomiIndex + ins.Length - 1 < yomi.Length && yomi.Substring(yomiIndex, ins.Length) == ins)
+					{
+						romaIndex += match.Length;
+						yomiIndex += ins.Length;
+						matched = true;
+						break;
+					}
+				}
+				//'2文字で一致しなかった場合、1文字での判定を行う
+				if (!matched)
+				{
+					for (int i = 0; i < ichiCount; i++)
+					{
+						string match = _Roman[i];
+						char ins = Ichi[i];
+						if (romaIndex + match.Length - 1 < roma.Length && roma.Substring(romaIndex, match.Length) == match
+							&& yomiIndex < yomi.Length && yomi[yomiIndex] == ins)
+						{
+							romaIndex += match.Length;
+							yomiIndex += 1;
+							matched = true;
+							break;
+						}
+					}
+				}
+				if (!matched)
+					return -1;
+			}
+
+			return yomiIndex;
+		}
+
+		/// <summary>
+		/// Index-aligned with _Roman, so Ichi[i] is the kana for _Roman[i]. Repeated kana allow
+		/// spelling variants such as SI and SHI.
+		/// </summary>
+		static char[] Ichi = new char[] { 'あ', 'い', 'う', 'え', 'お', 'か', 'き', 'く', 'け', 'こ', 'さ', 'し', 'し', 'す', 'せ', 'そ', 'た', 'ち', 'ち', 'つ', 'つ', 'て', 'と', 'な', 'に', 'ぬ', 'ね', 'の', 'は', 'ひ', 'ふ', 'ふ', 'へ', 'ほ', 'ま', 'み', 'む', 'め', 'も', 'や', 'い', 'ゆ', 'よ', 'ら', 'り', 'る', 'れ', 'ろ', 'わ', 'う', 'を', 'ん', 'ヴ', 'が', 'ぎ', 'ぐ', 'げ', 'ご', 'ざ', 'じ', 'じ', 'ず', 'ぜ', 'ぞ', 'だ', 'ぢ', 'づ', 'で', 'ど', 'ば', 'び', 'ぶ', 'べ', 'ぼ', 'ぱ', 'ぴ', 'ぷ', 'ぺ', 'ぽ', 'ぁ', 'ぃ', 'ぅ', 'ぇ', 'ぉ', 'ぁ', 'ぃ', 'ぅ', 'ぇ', 'ぉ', 'っ', 'ゃ', 'ゅ', 'ょ', 'っ', 'ゃ', 'ゅ', 'ょ', 'ー' };
+		static string[] _Roman = new string[] { "A", "I", "U", "E", "O", "KA", "KI", "KU", "KE", "KO", "SA", "SI", "SHI", "SU", "SE", "SO", "TA", "TI", "CHI", "TU", "TSU", "TE", "TO", "NA", "NI", "NU", "NE", "NO", "HA", "HI", "HU", "FU", "HE", "HO", "MA", "MI", "MU", "ME", "MO", "YA", "YI", "YU", "YO", "RA", "RI", "RU", "RE", "RO", "WA", "WU", "WO", "N", "VU", "GA", "GI", "GU", "GE", "GO", "ZA", "ZI", "JI", "ZU", "ZE", "ZO", "DA", "DI", "DU", "DE", "DO", "BA", "BI", "BU", "BE", "BO", "PA", "PI", "PU", "PE", "PO", "LA", "LI", "LU", "LE", "LO", "XA", "XI", "XU", "XE", "XO", "LTU", "LYA", "LYU", "LYO", "XTU", "XYA", "XYU", "XYO", "-" };
+		/// <summary>
+		/// Index-aligned with Roman.
+		/// </summary>
+		static string[] Hiri = new string[] { "いぇ", "うぃ", "うぇ", "きゃ", "きぃ", "きゅ", "きぇ", "きょ", "ぎゃ", "ぎぃ", "ぎゅ", "ぎぇ", "ぎょ", "しゃ", "しぃ", "しゅ", "しぇ", "しょ", "しゃ", "しゅ", "しぇ", "しょ", "じゃ", "じゃ", "じぃ", "じゅ", "じゅ", "じぇ", "じぇ", "じょ", "じょ", "じゃ", "じぃ", "じゅ", "じぇ", "じょ", "ちゃ", "ちぃ", "ちゅ", "ちぇ", "ちょ", "ちゃ", "ちぃ", "ちゅ", "ちぇ", "ちょ", "ちゃ", "ちゅ", "ちぇ", "ちょ", "ぢゃ", "ぢぃ", "ぢゅ", "ぢぇ", "ぢょ", "てゃ", "てぃ", "てゅ", "てぇ", "てょ", "でゃ", "でぃ", "でゅ", "でぇ", "でょ", "にゃ", "にぃ", "にゅ", "にぇ", "にょ", "ひゃ", "ひぃ", "ひゅ", "ひぇ", "ひょ", "びゃ", "びぃ", "びゅ", "びぇ", "びょ", "ぴゃ", "ぴぃ", "ぴゅ", "ぴぇ", "ぴょ", "ふぁ", "ふぃ", "ふぇ", "ふぉ", "ふゃ", "ふぃ", "ふゅ", "ふぇ", "ふょ", "みゃ", "みぃ", "みゅ", "みぇ", "みょ", "りゃ", "りぃ", "りゅ", "りぇ", "りょ" };
+		static string[] Roman = new string[] { "YE", "WI", "WE", "KYA", "KYI", "KYU", "KYE", "KYO", "GYA", "GYI", "GYU", "GYE", "GYO", "SYA", "SYI", "SYU", "SYE", "SYO", "SHA", "SHU", "SHE", "SHO", "JA", "JYA", "JYI", "JU", "JYU", "JE", "JYE", "JO", "JYO", "ZYA", "ZYI", "ZYU", "ZYE", "ZYO", "TYA", "TYI", "TYU", "TYE", "TYO", "CYA", "CYI", "CYU", "CYE", "CYO", "CHA", "CHU", "CHE", "CHO", "DYA", "DYI", "DYU", "DYE", "DYO", "THA", "THI", "THU", "THE", "THO", "DHA", "DHI", "DHU", "DHE", "DHO", "NYA", "NYI", "NYU", "NYE", "NYO", "HYA", "HYI", "HYU", "HYE", "HYO", "BYA", "BYI", "BYU", "BYE", "BYO", "PYA", "PYI", "PYU", "PYE", "PYO", "FA", "FI", "FE", "FO", "FYA", "FYI", "FYU", "FYE", "FYO", "MYA", "MYI", "MYU", "MYE", "MYO", "RYA", "RYI", "RYU", "RYE", "RYO" };
+		#endregion
+		public static string GetRoman(string input, int start, out int romanlen)
+		{
+			int ichiCount = Ichi.Length;
+			int hiriCount = Hiri.Length;
+			bool matched = false;
+			char getted = input[start];
+			for (int i = 0; i < ichiCount; i++)
+			{
+				if (getted == Ichi[i])
+				{
+					matched = true;
+					break;
+				}
+			}
+			if (!matched)
+			{
+				for (int i = 0; i < hiriCount; i++)
+				{
+					if (start < input.Length - 1 && input.Substring(start, 2) == Hiri[i])
+					{
+						matched = true;
+						break;
+					}
+				}
+			}
+			romanlen = 0;
+			return "";
+
+		}
+		/// <summary>
+		/// Like判定に使うRomanji文字列をひらがなに変更する
+		/// </summary>
+		public static string FromRoman(string roma)
+		{
+			System.Text.StringBuilder sb = new StringBuilder();
+			int romaIndex = 0 /*roman*/;
+			int hiriCount = Hiri.Length;
+			int ichiCount = Ichi.Length;
+			int posts = roma.Length;
+			roma = roma.ToUpper();
+			while (romaIndex < posts)
+			{
+				bool matched = false;
+				for (int i = 0; i < hiriCount; i++)
+				{
+					string match = Roman[i];
+					string ins = Hiri[i];
+					if (romaIndex + match.Length - 1 < roma.Length && roma.Substring(romaIndex, match.Length) == match)
+					{
+						romaIndex += match.Length;
+						sb.Append(ins);
+						matched = true;
+						break;
+					}
+				}
+				//'2文字で一致しなかった場合、1文字での判定を行う
+				if (!matched)
+				{
+					for (int i = 0; i < ichiCount; i++)
+					{
+						string match = _Roman[i];
+						char ins = Ichi[i];
+						if (romaIndex + match.Length - 1 < roma.Length && roma.Substring(romaIndex, match.Length) == match)
+						{
+							romaIndex += match.Length;
+							sb.Append(ins);
+							matched = true;
+							break;
+						}
+					}
+				}
+				if (!matched)
+					return "";
+			}
+
+			return sb.ToString();
+		}
+
+	}
+}

@@ -1,0 +1,17 @@
+namespace brirevo
+{
+	/// <summary>
+	/// NameOnly is 0 and therefore the default when no mode is given.
+	/// </summary>
+	public enum FileFolderListResult
+	{
+		/// <summary>
+		/// リストア結果をファイルのみにします。
+		/// </summary>
+		NameOnly,
+		/// <summary>
+		/// リストア結果をファイルのフルパスにします。
+		/// </summary>
+		FullPath,
+	}
+}
