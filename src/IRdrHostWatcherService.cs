@@ -1,6 +1,3 @@
-using Produire.ObjectFramework;
-using Produire.Remotes;
-
 namespace Produire
 {
 	/// <summary>

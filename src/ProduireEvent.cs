@@ -1,5 +1,3 @@
-using Produire.ObjectFramework;
-
 namespace Produire
 {
 	/// <summary>

@@ -1,6 +1,4 @@
 using System.IO;
-using Produire.Remotes;
-using Produire.SubFramework;
 
 namespace Produire
 {

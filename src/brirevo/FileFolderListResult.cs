@@ -13,5 +13,9 @@ namespace brirevo
 		/// リストア結果をファイルのフルパスにします。
 		/// </summary>
 		FullPath,
+		/// <summary>
+		/// リストア結果を指定したフォルダからの相対パスにします。
+		/// </summary>
+		RelativePath,
 	}
 }

@@ -83,11 +83,10 @@ namespace brirevo
 		public static string OnlyLabel(string path)
 		{
 			int directoryIdx = GetLastDirectorySeparatorIndex(path);
-			// The last '.' is searched in the whole path. For "a.b\c" it lies before the
-			// separator, so the length works out negative and Substring throws.
+			// A '.' before the last separator belongs to a folder, not to the file name.
 			int extensionIdx = path.LastIndexOf(".");
 
-			if (directoryIdx != -1 && extensionIdx != -1)
+			if (directoryIdx != -1 && extensionIdx > directoryIdx)
 				return path.Substring(directoryIdx + 1, extensionIdx - directoryIdx - 1);
 			if (directoryIdx != -1)
 				return path.Substring(directoryIdx + 1);
@@ -122,7 +121,7 @@ namespace brirevo
 		public static string OnlyExtension(string path)
 		{
 			int idx = path.LastIndexOf(".");
-			if (idx != -1) return path.Substring(idx + 1);
+			if (idx > GetLastDirectorySeparatorIndex(path)) return path.Substring(idx + 1);
 			return "";
 		}
 
