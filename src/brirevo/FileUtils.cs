@@ -10,6 +10,12 @@ namespace brirevo
 	/// </summary>
 	public class FileUtils
 	{
+		static FileUtils()
+		{
+			// Shift_JIS, EUC-JP and ISO-2022-JP are available on .NET only through this provider.
+			Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+		}
+
 		/// <summary>
 		/// 実行ファイルのパスを取得
 		/// </summary>
