@@ -642,8 +642,8 @@ namespace brirevo
 		{
 			if (prefix == null) prefix = string.Empty;
 			if (folder.Length == 0) folder = YenSuffix(System.IO.Directory.GetCurrentDirectory());
-			// Only NameOnly yields names with the prefix. Every other style adds the full path.
-			bool relative = style == FileFolderListResult.NameOnly;
+			// NameOnly and RelativePath yield names with the prefix. FullPath adds the full path.
+			bool relative = style != FileFolderListResult.FullPath;
 
 			DirectoryInfo dir = new DirectoryInfo(folder);
 			FileInfo[] files;
@@ -832,20 +832,20 @@ namespace brirevo
 				// Subfolder listing errors, such as access denied, are swallowed, so the walk
 				// skips that branch and keeps the files already collected.
 				string[] dirList = GetDirectoryList(folder, style);
-				// RelativePath recursion extends the prefix folder by folder. Other styles recurse
-				// on the full path that GetDirectoryList returned.
+				// RelativePath recursion extends the prefix folder by folder. NameOnly recurses on the
+				// folder name under this folder, FullPath on the full path that GetDirectoryList returned.
 				if (style == FileFolderListResult.RelativePath)
 				{
 					foreach (string it in dirList)
 					{
-						GetFileListAll(list, folder + it + @"\", pattens, style, prefix + it + @"\");
+						GetFileListAll(list, folder + it + Path.DirectorySeparatorChar, pattens, style, prefix + it + Path.DirectorySeparatorChar);
 					}
 				}
 				else
 				{
 					foreach (string it in dirList)
 					{
-						GetFileListAll(list, it, pattens, style, prefix);
+						GetFileListAll(list, style == FileFolderListResult.NameOnly ? folder + it + Path.DirectorySeparatorChar : it, pattens, style, prefix);
 					}
 				}
 			}
@@ -887,7 +887,7 @@ namespace brirevo
 		private static void GetDirectoryList(List<string> list, string folder, string[] pattens, FileFolderListResult style, string prefix)
 		{
 			if (prefix == null) prefix = string.Empty;
-			bool relative = style == FileFolderListResult.NameOnly;
+			bool relative = style != FileFolderListResult.FullPath;
 
 			DirectoryInfo dir = new DirectoryInfo(folder);
 			DirectoryInfo[] dirs;
@@ -918,7 +918,7 @@ namespace brirevo
 					if (relative)
 						list.Add(prefix + aDir.Name);
 					else
-						list.Add(aDir.FullName + @"\");
+						list.Add(aDir.FullName + Path.DirectorySeparatorChar);
 				}
 			}
 		}
@@ -938,7 +938,7 @@ namespace brirevo
 			}
 			else
 			{
-				current = path;
+				current = YenSuffix(path);
 				patten = "*.*";
 			}
 
@@ -962,14 +962,14 @@ namespace brirevo
 			{
 				foreach (string it in tmpList)
 				{
-					GetDirectoryListAll(list, folder + it + @"\", patten, style, prefix + it + @"\");
+					GetDirectoryListAll(list, folder + it + Path.DirectorySeparatorChar, patten, style, prefix + it + Path.DirectorySeparatorChar);
 				}
 			}
 			else
 			{
 				foreach (string it in tmpList)
 				{
-					GetDirectoryListAll(list, it, patten, style, null);
+					GetDirectoryListAll(list, style == FileFolderListResult.NameOnly ? folder + it + Path.DirectorySeparatorChar : it, patten, style, null);
 				}
 			}
 		}
