@@ -310,29 +310,32 @@ namespace Produire
 		static string[] Hiri = new string[] { "いぇ", "うぃ", "うぇ", "きゃ", "きぃ", "きゅ", "きぇ", "きょ", "ぎゃ", "ぎぃ", "ぎゅ", "ぎぇ", "ぎょ", "しゃ", "しぃ", "しゅ", "しぇ", "しょ", "しゃ", "しゅ", "しぇ", "しょ", "じゃ", "じゃ", "じぃ", "じゅ", "じゅ", "じぇ", "じぇ", "じょ", "じょ", "じゃ", "じぃ", "じゅ", "じぇ", "じょ", "ちゃ", "ちぃ", "ちゅ", "ちぇ", "ちょ", "ちゃ", "ちぃ", "ちゅ", "ちぇ", "ちょ", "ちゃ", "ちゅ", "ちぇ", "ちょ", "ぢゃ", "ぢぃ", "ぢゅ", "ぢぇ", "ぢょ", "てゃ", "てぃ", "てゅ", "てぇ", "てょ", "でゃ", "でぃ", "でゅ", "でぇ", "でょ", "にゃ", "にぃ", "にゅ", "にぇ", "にょ", "ひゃ", "ひぃ", "ひゅ", "ひぇ", "ひょ", "びゃ", "びぃ", "びゅ", "びぇ", "びょ", "ぴゃ", "ぴぃ", "ぴゅ", "ぴぇ", "ぴょ", "ふぁ", "ふぃ", "ふぇ", "ふぉ", "ふゃ", "ふぃ", "ふゅ", "ふぇ", "ふょ", "みゃ", "みぃ", "みゅ", "みぇ", "みょ", "りゃ", "りぃ", "りゅ", "りぇ", "りょ" };
 		static string[] Roman = new string[] { "YE", "WI", "WE", "KYA", "KYI", "KYU", "KYE", "KYO", "GYA", "GYI", "GYU", "GYE", "GYO", "SYA", "SYI", "SYU", "SYE", "SYO", "SHA", "SHU", "SHE", "SHO", "JA", "JYA", "JYI", "JU", "JYU", "JE", "JYE", "JO", "JYO", "ZYA", "ZYI", "ZYU", "ZYE", "ZYO", "TYA", "TYI", "TYU", "TYE", "TYO", "CYA", "CYI", "CYU", "CYE", "CYO", "CHA", "CHU", "CHE", "CHO", "DYA", "DYI", "DYU", "DYE", "DYO", "THA", "THI", "THU", "THE", "THO", "DHA", "DHI", "DHU", "DHE", "DHO", "NYA", "NYI", "NYU", "NYE", "NYO", "HYA", "HYI", "HYU", "HYE", "HYO", "BYA", "BYI", "BYU", "BYE", "BYO", "PYA", "PYI", "PYU", "PYE", "PYO", "FA", "FI", "FE", "FO", "FYA", "FYI", "FYU", "FYE", "FYO", "MYA", "MYI", "MYU", "MYE", "MYO", "RYA", "RYI", "RYU", "RYE", "RYO" };
 		#endregion
+		/// <summary>
+		/// 指定した位置の仮名をローマ字に変換します。2文字の仮名を先に、次に1文字の仮名を探します。
+		/// </summary>
+		/// <param name="input">仮名の文字列</param>
+		/// <param name="start">変換する位置</param>
+		/// <param name="romanlen">結果が表す input の文字数。一致しない場合は 0</param>
+		/// <returns>ローマ字。一致しない場合は空文字</returns>
 		public static string GetRoman(string input, int start, out int romanlen)
 		{
 			int ichiCount = Ichi.Length;
 			int hiriCount = Hiri.Length;
-			bool matched = false;
 			char getted = input[start];
+			for (int i = 0; i < hiriCount; i++)
+			{
+				if (start < input.Length - 1 && input.Substring(start, 2) == Hiri[i])
+				{
+					romanlen = 2;
+					return Roman[i];
+				}
+			}
 			for (int i = 0; i < ichiCount; i++)
 			{
 				if (getted == Ichi[i])
 				{
-					matched = true;
-					break;
-				}
-			}
-			if (!matched)
-			{
-				for (int i = 0; i < hiriCount; i++)
-				{
-					if (start < input.Length - 1 && input.Substring(start, 2) == Hiri[i])
-					{
-						matched = true;
-						break;
-					}
+					romanlen = 1;
+					return _Roman[i];
 				}
 			}
 			romanlen = 0;

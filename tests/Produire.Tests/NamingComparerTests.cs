@@ -33,5 +33,36 @@ namespace Produire.Tests
 			Assert.False(comparer.VerbEquals("読む", ""));
 			Assert.False(comparer.VerbEquals((string)null, "読む"));
 		}
+
+		[Fact]
+		public void RomajiAndKanaConvertBothWays()
+		{
+			Assert.Equal("きょうと", NamingComparer.FromRoman("kyouto"));
+			Assert.Equal(3, NamingComparer.MatchRoma("kyou", "きょう"));
+			Assert.Equal(-1, NamingComparer.MatchRoma("xx", "きょう"));
+			string word = "しんかんせん";
+			string roman = "";
+			int length;
+			for (int i = 0; i < word.Length; i += length)
+			{
+				roman += NamingComparer.GetRoman(word, i, out length);
+			}
+			Assert.Equal("SINKANSEN", roman);
+		}
+
+		[Fact]
+		public void RomajiRulesHold()
+		{
+			int length;
+			Assert.Equal("KYO", NamingComparer.GetRoman("きょう", 0, out length));
+			Assert.Equal(2, length);
+			Assert.Equal("U", NamingComparer.GetRoman("きょう", 2, out length));
+			Assert.Equal(1, length);
+			Assert.Equal("", NamingComparer.GetRoman("漢", 0, out length));
+			Assert.Equal(0, length);
+			Assert.Equal("しゃ", NamingComparer.FromRoman("SHA"));
+			Assert.Equal("", NamingComparer.FromRoman("q"));
+			Assert.Equal(2, NamingComparer.MatchRoma("kyo", "きょう"));
+		}
 	}
 }
