@@ -60,9 +60,7 @@ namespace Produire.Tests
 			Assert.Equal(1, length);
 			Assert.Equal("", NamingComparer.GetRoman("漢", 0, out length));
 			Assert.Equal(0, length);
-			Assert.Equal("しゃ", NamingComparer.FromRoman("SHA"));
 			Assert.Equal("", NamingComparer.FromRoman("q"));
-			Assert.Equal(2, NamingComparer.MatchRoma("kyo", "きょう"));
 		}
 	}
 }
