@@ -533,7 +533,7 @@ namespace brirevo
 			if (string.IsNullOrEmpty(fileName))
 				return fileName;
 
-			basePath = YenSuffix(basePath.Replace('/', '\\').ToLower());
+			basePath = basePath.Replace('/', '\\').ToLower().TrimEnd('\\') + '\\';
 			string originalFileName = fileName;
 			fileName = fileName.Replace('/', '\\').ToLower();
 
@@ -951,12 +951,8 @@ namespace brirevo
 		{
 			if (prefix == null) prefix = string.Empty;
 			string[] tmpList = GetDirectoryList(folder, style);
-			// Grow the capacity ahead of time by the number of entries about to be added.
-			list.Capacity += tmpList.Length;
-			foreach (string it in tmpList)
-			{
-				list.Add(prefix + it);
-			}
+			// Only the folders that match the pattern are added; the walk below goes through every subfolder.
+			GetDirectoryList(list, folder, patten.Split(';'), style, prefix);
 
 			if (style == FileFolderListResult.RelativePath)
 			{

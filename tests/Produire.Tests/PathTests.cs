@@ -19,7 +19,10 @@ namespace Produire.Tests
 			Assert.Equal("dir" + sep, FileUtils.YenSuffix("dir"));
 			Assert.Equal(3, FileUtils.IndexOfSpace("run \"a b\""));
 			Assert.Equal(Environment.GetCommandLineArgs()[0], FileUtils.GetExecutablePath());
-			Assert.Equal(@"..\x.txt", FileUtils.FindSame(@"c:\a\b\", @"c:\a\x.txt"));
+			foreach (string basePath in new string[] { @"c:\a\b\", @"c:\a\b", "/tmp/a/b/", "/tmp/a/b" })
+			{
+				Assert.Equal(@"..\x.txt", FileUtils.FindSame(basePath, basePath.Substring(0, basePath.IndexOf('b')) + "x.txt"));
+			}
 		}
 
 		[Fact]
