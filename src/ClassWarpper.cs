@@ -16,12 +16,13 @@ namespace Produire
 		}
 
 		/// <summary>
-		/// Only the first non-null object is kept and later calls are ignored, so the wrapped
-		/// object cannot be replaced once set. A mismatched type throws InvalidCastException.
+		/// Only the first non-null object (for a value type, the first that is not its default) is
+		/// kept and later calls are ignored, so the wrapped object cannot be replaced once set. A
+		/// mismatched type throws InvalidCastException.
 		/// </summary>
 		public virtual void SetBaseObject(object baseObject)
 		{
-			if (this.baseObject != null) return;
+			if (!System.Collections.Generic.EqualityComparer<T>.Default.Equals(this.baseObject, default(T))) return;
 			this.baseObject = (T)baseObject;
 		}
 	}

@@ -131,7 +131,7 @@ namespace Produire
 				// A negative ending "ない" has to appear on both sides or neither, so an affirmative
 				// form never matches a negative one.
 				bool Ttheta =
-					matchVerbChars.Length > 2
+					matchVerbChars.Length >= 2
 					&& matchVerbChars[matchVerbChars.Length - 2] + "" + matchVerbChars[matchVerbChars.Length - 1] == "ない";
 				bool RTtheta =
 					inputVerbStr.EndsWith("ない");

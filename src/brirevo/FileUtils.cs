@@ -541,12 +541,12 @@ namespace brirevo
 			int i;
 
 			// Scan from the shorter length downward for the longest shared prefix that ends just
-			// before a separator in fileName. Both strings were lower-cased and had '/' changed to
+			// before a separator in both paths. Both strings were lower-cased and had '/' changed to
 			// '\' for the comparison, but res is cut from the original fileName so its case is
 			// kept.
 			for (i = (fileName.Length < basePath.Length ? fileName.Length : basePath.Length); i != 0; i--)
 			{
-				if (i < fileName.Length && fileName[i] == '\\' &&
+				if (i < fileName.Length && fileName[i] == '\\' && i < basePath.Length && basePath[i] == '\\' &&
 					basePath.Substring(0, i) == fileName.Substring(0, i))
 				{
 					i++;
@@ -750,7 +750,7 @@ namespace brirevo
 					// 'filename'で見ると、文字を飛ばして先を検査して行く。
 					// 'charIndex'から始めると、filenameの方は0文字まで
 					// 飛ばすことしか無い。
-					for (int i = charIndex; i < filenameLength; i++)
+					for (int i = charIndex; i <= filenameLength; i++)
 					{
 						// 'filename'のマッチしていない最初の文字の次から
 						// マッチさせる。

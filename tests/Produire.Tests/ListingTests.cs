@@ -69,6 +69,7 @@ namespace Produire.Tests
 			Assert.Equal(new string[] { "a.txt", "b.md" }, this.Sorted(FileUtils.GetFileList(Path.Combine(this.root, "*.txt;*.md"), FileFolderListResult.NameOnly)));
 			Assert.Equal(new string[] { "a.txt", "sub" + this.sep + "c.txt", "sub" + this.sep + "deep" + this.sep + "d.txt" },
 				this.Sorted(FileUtils.GetFileListAll(Path.Combine(this.root, "*.txt"), FileFolderListResult.RelativePath)));
+			Assert.Equal(new string[] { "a.txt" }, FileUtils.GetFileList(Path.Combine(this.root, "a.txt*;x"), FileFolderListResult.NameOnly));
 			Assert.Equal(new string[] { "sub" + this.sep + "deep" }, FileUtils.GetDirectoryListAll(Path.Combine(this.root, "d*"), FileFolderListResult.RelativePath));
 			Assert.Equal(new string[] { "deep" }, FileUtils.GetDirectoryListAll(Path.Combine(this.root, "deep"), FileFolderListResult.NameOnly));
 			Assert.Empty(FileUtils.GetFileList("", FileFolderListResult.NameOnly));

@@ -23,6 +23,7 @@ namespace Produire.Tests
 			{
 				Assert.Equal(@"..\x.txt", FileUtils.FindSame(basePath, basePath.Substring(0, basePath.IndexOf('b')) + "x.txt"));
 			}
+			Assert.Equal(@"..\a\x.txt", FileUtils.GetAbsolutePath(@"c:\ab\", @"c:\a\x.txt"));
 		}
 
 		[Fact]
