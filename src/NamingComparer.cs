@@ -16,31 +16,27 @@ namespace Produire
 		private NamingComparer() { }
 
 		/// <summary>
-		/// Index-aligned with PHILIC: a half-width katakana at position i maps to the full-width
-		/// character at the same position.
+		/// Index-aligned with FULLWIDTH_KATAKANA: a half-width katakana at position i maps to the
+		/// full-width character at the same position.
 		/// </summary>
-		const string PHALIC = "ｦｧｨｩｪｫｬｭｮｯｰｱｲｳｴｵｶｷｸｹｺｻｼｽｾｿﾀﾁﾂﾃﾄﾅﾆﾇﾈﾉﾊﾋﾌﾍﾎﾏﾐﾑﾒﾓﾔﾕﾖﾗﾘﾙﾚﾛﾜﾝﾞﾟ";
-		const string PHILIC = "ヲァィゥェォャュョッーアイウエオカキクケコサシスセソタチツテトナニヌネノハヒフヘホマミムメモヤユヨラリルレロワン゛゜";
-		const char PHALIC_ﾟ = 'ｦ';
-		const char PHALIC_ﾞ = 'ﾟ';
-		const char PHILIC_ﾞ = 'ヲ';
-		const char PHILIC_ﾟ = '゜';
+		const string HALFWIDTH_KATAKANA = "ｦｧｨｩｪｫｬｭｮｯｰｱｲｳｴｵｶｷｸｹｺｻｼｽｾｿﾀﾁﾂﾃﾄﾅﾆﾇﾈﾉﾊﾋﾌﾍﾎﾏﾐﾑﾒﾓﾔﾕﾖﾗﾘﾙﾚﾛﾜﾝﾞﾟ";
+		const string FULLWIDTH_KATAKANA = "ヲァィゥェォャュョッーアイウエオカキクケコサシスセソタチツテトナニヌネノハヒフヘホマミムメモヤユヨラリルレロワン゛゜";
 
-		const char HILIC_BEGIN_a = 'ぁ';
-		const char HILIC_END_n = 'ん';
+		const char HIRAGANA_BEGIN_a = 'ぁ';
+		const char HIRAGANA_END_n = 'ん';
 
 		const char ALPHABET_BEGIN_a = 'A';
-		const char ALPHABET_END_n = 'Z';
+		const char ALPHABET_END_z = 'Z';
 		const char alphabet_BEGIN_a = 'a';
-		const char alphabet_END_n = 'z';
+		const char alphabet_END_z = 'z';
 		const char ALPHABET_ZEN_BEGIN_a = 'Ａ';
-		const char ALPHABET_ZEN_END_n = 'Ｚ';
+		const char ALPHABET_ZEN_END_z = 'Ｚ';
 		const char alphabet_ZEN_BEGIN_a = 'ａ';
-		const char alphabet_ZEN_END_n = 'ｚ';
-		const char NUMBER_ZEN_BEGIN_a = '０';
-		const char NUMBER_ZEN_END_a = '９';
-		const char NUMBER_BEGIN_a = '0';
-		const char NUMBER_END_a = '9';
+		const char alphabet_ZEN_END_z = 'ｚ';
+		const char NUMBER_ZEN_BEGIN_0 = '０';
+		const char NUMBER_ZEN_END_9 = '９';
+		const char NUMBER_BEGIN_0 = '0';
+		const char NUMBER_END_9 = '9';
 		/// <summary>
 		/// 一致する動詞かどうか判定する
 		/// </summary>
@@ -68,9 +64,9 @@ namespace Produire
 			// When either word starts with hiragana, every character must match exactly from then
 			// on, and the trailing-hiragana tolerance further down is skipped.
 			bool VoicingSame =
-				(HILIC_BEGIN_a <= matchVerbChars[0] && matchVerbChars[0] <= HILIC_END_n)
+				(HIRAGANA_BEGIN_a <= matchVerbChars[0] && matchVerbChars[0] <= HIRAGANA_END_n)
 				||
-				(HILIC_BEGIN_a <= inputVerbStr[0] && inputVerbStr[0] <= HILIC_END_n)
+				(HIRAGANA_BEGIN_a <= inputVerbStr[0] && inputVerbStr[0] <= HIRAGANA_END_n)
 				;
 			for (; i < endlen && i < len; i++)
 			{
@@ -84,7 +80,7 @@ namespace Produire
 					}
 					// A mismatch where both characters are hiragana is tolerated, except at the
 					// first position. Any other mismatch must agree after folding by Char2Int.
-					if (i == 0 || !(HILIC_BEGIN_a <= matchVerbChars[i] && matchVerbChars[i] <= HILIC_END_n && HILIC_BEGIN_a <= a && a <= HILIC_END_n)) // ボーン
+					if (i == 0 || !(HIRAGANA_BEGIN_a <= matchVerbChars[i] && matchVerbChars[i] <= HIRAGANA_END_n && HIRAGANA_BEGIN_a <= a && a <= HIRAGANA_END_n)) // ボーン
 					{
 						int aa = Char2Int(matchVerbChars[i]);
 						int bb = Char2Int(a);
@@ -106,7 +102,7 @@ namespace Produire
 				{
 					if (i < endlen)
 					{
-						if (!(HILIC_BEGIN_a <= matchVerbChars[i] && matchVerbChars[i] <= HILIC_END_n))
+						if (!(HIRAGANA_BEGIN_a <= matchVerbChars[i] && matchVerbChars[i] <= HIRAGANA_END_n))
 						{
 							same = false;
 							break;
@@ -117,7 +113,7 @@ namespace Produire
 					else
 					{
 						char c = inputVerbStr[i];
-						if (!(HILIC_BEGIN_a <= c && c <= HILIC_END_n))
+						if (!(HIRAGANA_BEGIN_a <= c && c <= HIRAGANA_END_n))
 						{
 							same = false;
 							break;
@@ -147,21 +143,21 @@ namespace Produire
 		/// </summary>
 		static int Char2Int(int a)
 		{
-			if (ALPHABET_ZEN_BEGIN_a <= a && a <= ALPHABET_ZEN_END_n)
+			if (ALPHABET_ZEN_BEGIN_a <= a && a <= ALPHABET_ZEN_END_z)
 				a -= ALPHABET_ZEN_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
 			else
-			if (alphabet_ZEN_BEGIN_a <= a && a <= alphabet_ZEN_END_n)
+			if (alphabet_ZEN_BEGIN_a <= a && a <= alphabet_ZEN_END_z)
 				a -= alphabet_ZEN_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
 			else
-			if (alphabet_BEGIN_a <= a && a <= alphabet_END_n)
+			if (alphabet_BEGIN_a <= a && a <= alphabet_END_z)
 				a -= alphabet_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
 			else
-			if (NUMBER_ZEN_BEGIN_a <= a && a <= NUMBER_ZEN_END_a)
-				a -= NUMBER_ZEN_BEGIN_a - NUMBER_BEGIN_a;  // 0 1 2 3 4 0 1 2 3 4
-			else if (PHALIC[0] <= a && a <= PHALIC[PHALIC.Length - 1])
+			if (NUMBER_ZEN_BEGIN_0 <= a && a <= NUMBER_ZEN_END_9)
+				a -= NUMBER_ZEN_BEGIN_0 - NUMBER_BEGIN_0;  // 0 1 2 3 4 0 1 2 3 4
+			else if (HALFWIDTH_KATAKANA[0] <= a && a <= HALFWIDTH_KATAKANA[HALFWIDTH_KATAKANA.Length - 1])
 			{
-				int i = PHALIC.IndexOf((char)a);
-				a = PHILIC[i];
+				int i = HALFWIDTH_KATAKANA.IndexOf((char)a);
+				a = FULLWIDTH_KATAKANA[i];
 			}
 			return a;
 		}
@@ -205,21 +201,21 @@ namespace Produire
 			for (int i = 0; i < value.Length; i++)
 			{
 				int @int = value[i];
-				if (ALPHABET_ZEN_BEGIN_a <= @int && @int <= ALPHABET_ZEN_END_n)
+				if (ALPHABET_ZEN_BEGIN_a <= @int && @int <= ALPHABET_ZEN_END_z)
 					@int -= ALPHABET_ZEN_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
 				else
-				if (alphabet_ZEN_BEGIN_a <= @int && @int <= alphabet_ZEN_END_n)
+				if (alphabet_ZEN_BEGIN_a <= @int && @int <= alphabet_ZEN_END_z)
 					@int -= alphabet_ZEN_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
 				else
-				if (alphabet_BEGIN_a <= @int && @int <= alphabet_END_n)
+				if (alphabet_BEGIN_a <= @int && @int <= alphabet_END_z)
 					@int -= alphabet_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
 				else
-				if (NUMBER_ZEN_BEGIN_a <= @int && @int <= NUMBER_ZEN_END_a)
-					@int -= NUMBER_ZEN_BEGIN_a - NUMBER_BEGIN_a;  // 0 1 2 3 4 0 1 2 3 4
-				else if (PHALIC[0] <= @int && @int <= PHALIC[PHALIC.Length - 1])
+				if (NUMBER_ZEN_BEGIN_0 <= @int && @int <= NUMBER_ZEN_END_9)
+					@int -= NUMBER_ZEN_BEGIN_0 - NUMBER_BEGIN_0;  // 0 1 2 3 4 0 1 2 3 4
+				else if (HALFWIDTH_KATAKANA[0] <= @int && @int <= HALFWIDTH_KATAKANA[HALFWIDTH_KATAKANA.Length - 1])
 				{
-					int index = PHALIC.IndexOf((char)@int);
-					@int = PHILIC[index];
+					int index = HALFWIDTH_KATAKANA.IndexOf((char)@int);
+					@int = FULLWIDTH_KATAKANA[index];
 				}
 
 				if (indexisZero)
