@@ -63,7 +63,7 @@ namespace Produire
 			int i = 0;
 			// When either word starts with hiragana, every character must match exactly from then
 			// on, and the trailing-hiragana tolerance further down is skipped.
-			bool VoicingSame =
+			bool startsWithHiragana =
 				(HIRAGANA_BEGIN_a <= matchVerbChars[0] && matchVerbChars[0] <= HIRAGANA_END_n)
 				||
 				(HIRAGANA_BEGIN_a <= inputVerbStr[0] && inputVerbStr[0] <= HIRAGANA_END_n)
@@ -73,7 +73,7 @@ namespace Produire
 				char a = inputVerbStr[i];
 				if (matchVerbChars[i] != a)
 				{
-					if (VoicingSame)
+					if (startsWithHiragana)
 					{
 						same = false;
 						break;
@@ -95,7 +95,7 @@ namespace Produire
 			// When one word is a prefix of the other, the match still holds if everything left
 			// over is hiragana. For example, a model of "開く" against input "開け": the kanji match,
 			// and the differing kana are both hiragana.
-			if (!same && !VoicingSame && (i >= endlen || i >= len))
+			if (!same && !startsWithHiragana && (i >= endlen || i >= len))
 			{
 				same = true;
 				while (true)
@@ -126,13 +126,13 @@ namespace Produire
 			{
 				// A negative ending "ない" has to appear on both sides or neither, so an affirmative
 				// form never matches a negative one.
-				bool Ttheta =
+				bool matchNegative =
 					matchVerbChars.Length >= 2
 					&& matchVerbChars[matchVerbChars.Length - 2] + "" + matchVerbChars[matchVerbChars.Length - 1] == "ない";
-				bool RTtheta =
+				bool inputNegative =
 					inputVerbStr.EndsWith("ない");
-				if (Ttheta || RTtheta)
-					same = Ttheta && RTtheta;
+				if (matchNegative || inputNegative)
+					same = matchNegative && inputNegative;
 			}
 			return same;
 		}
@@ -171,13 +171,12 @@ namespace Produire
 			int xl = x.Length;
 			if (xl != y.Length)
 				return false;
-			int s = 0;
 			bool r = true;
 			for (int i = 0; i < xl; i++)
 			{
-				if (x[s + i] != y[i])
+				if (x[i] != y[i])
 				{
-					int a = Char2Int(x[s + i]);
+					int a = Char2Int(x[i]);
 					int b = Char2Int(y[i]);
 
 					if (a != b)
@@ -197,32 +196,32 @@ namespace Produire
 		{
 			int st1 = 352654597;
 			int st2 = 352654597;
-			bool indexisZero = false;
+			bool oddIndex = false;
 			for (int i = 0; i < value.Length; i++)
 			{
-				int @int = value[i];
-				if (ALPHABET_ZEN_BEGIN_a <= @int && @int <= ALPHABET_ZEN_END_z)
-					@int -= ALPHABET_ZEN_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
+				int code = value[i];
+				if (ALPHABET_ZEN_BEGIN_a <= code && code <= ALPHABET_ZEN_END_z)
+					code -= ALPHABET_ZEN_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
 				else
-				if (alphabet_ZEN_BEGIN_a <= @int && @int <= alphabet_ZEN_END_z)
-					@int -= alphabet_ZEN_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
+				if (alphabet_ZEN_BEGIN_a <= code && code <= alphabet_ZEN_END_z)
+					code -= alphabet_ZEN_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
 				else
-				if (alphabet_BEGIN_a <= @int && @int <= alphabet_END_z)
-					@int -= alphabet_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
+				if (alphabet_BEGIN_a <= code && code <= alphabet_END_z)
+					code -= alphabet_BEGIN_a - ALPHABET_BEGIN_a;  // A～Z
 				else
-				if (NUMBER_ZEN_BEGIN_0 <= @int && @int <= NUMBER_ZEN_END_9)
-					@int -= NUMBER_ZEN_BEGIN_0 - NUMBER_BEGIN_0;  // 0 1 2 3 4 0 1 2 3 4
-				else if (HALFWIDTH_KATAKANA[0] <= @int && @int <= HALFWIDTH_KATAKANA[HALFWIDTH_KATAKANA.Length - 1])
+				if (NUMBER_ZEN_BEGIN_0 <= code && code <= NUMBER_ZEN_END_9)
+					code -= NUMBER_ZEN_BEGIN_0 - NUMBER_BEGIN_0;  // 0 1 2 3 4 0 1 2 3 4
+				else if (HALFWIDTH_KATAKANA[0] <= code && code <= HALFWIDTH_KATAKANA[HALFWIDTH_KATAKANA.Length - 1])
 				{
-					int index = HALFWIDTH_KATAKANA.IndexOf((char)@int);
-					@int = FULLWIDTH_KATAKANA[index];
+					int index = HALFWIDTH_KATAKANA.IndexOf((char)code);
+					code = FULLWIDTH_KATAKANA[index];
 				}
 
-				if (indexisZero)
-					st1 = ((st1 << 5) + st1 + (st1 >> 27)) ^ @int;
+				if (oddIndex)
+					st1 = ((st1 << 5) + st1 + (st1 >> 27)) ^ code;
 				else
-					st2 = ((st2 << 5) + st2 + (st2 >> 27)) ^ @int;
-				indexisZero = !indexisZero;
+					st2 = ((st2 << 5) + st2 + (st2 >> 27)) ^ code;
+				oddIndex = !oddIndex;
 			}
 
 			return st1 + st2 * 1566083941;
