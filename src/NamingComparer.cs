@@ -248,18 +248,18 @@ namespace Produire
 		public static int MatchRoma(string roma, string yomi)
 		{
 			int romaIndex = 0 /*roman*/, yomiIndex = 0 /*input*/;
-			int hiriCount = Hiri.Length;
-			int ichiCount = Ichi.Length;
-			int posts = roma.Length;
+			int twoKanaCount = TwoKana.Length;
+			int oneKanaCount = OneKana.Length;
+			int romaLength = roma.Length;
 			// Upper-casing lets input in either case match the upper-case tables.
 			roma = roma.ToUpper();
-			while (romaIndex < posts)
+			while (romaIndex < romaLength)
 			{
 				bool matched = false;
-				for (int i = 0; i < hiriCount; i++)
+				for (int i = 0; i < twoKanaCount; i++)
 				{
-					string match = Roman[i];
-					string ins = Hiri[i];
+					string match = TwoKanaRoman[i];
+					string ins = TwoKana[i];
 					if (romaIndex + match.Length - 1 < roma.Length && roma.Substring(romaIndex, match.Length) == match
 						&& yomiIndex + ins.Length - 1 < yomi.Length && yomi.Substring(yomiIndex, ins.Length) == ins)
 					{
@@ -272,10 +272,10 @@ namespace Produire
 				//'2文字で一致しなかった場合、1文字での判定を行う
 				if (!matched)
 				{
-					for (int i = 0; i < ichiCount; i++)
+					for (int i = 0; i < oneKanaCount; i++)
 					{
-						string match = _Roman[i];
-						char ins = Ichi[i];
+						string match = OneKanaRoman[i];
+						char ins = OneKana[i];
 						if (romaIndex + match.Length - 1 < roma.Length && roma.Substring(romaIndex, match.Length) == match
 							&& yomiIndex < yomi.Length && yomi[yomiIndex] == ins)
 						{
@@ -294,16 +294,16 @@ namespace Produire
 		}
 
 		/// <summary>
-		/// Index-aligned with _Roman, so Ichi[i] is the kana for _Roman[i]. Repeated kana allow
-		/// spelling variants such as SI and SHI.
+		/// Index-aligned with OneKanaRoman, so OneKana[i] is the kana for OneKanaRoman[i]. Repeated
+		/// kana allow spelling variants such as SI and SHI.
 		/// </summary>
-		static char[] Ichi = new char[] { 'あ', 'い', 'う', 'え', 'お', 'か', 'き', 'く', 'け', 'こ', 'さ', 'し', 'し', 'す', 'せ', 'そ', 'た', 'ち', 'ち', 'つ', 'つ', 'て', 'と', 'な', 'に', 'ぬ', 'ね', 'の', 'は', 'ひ', 'ふ', 'ふ', 'へ', 'ほ', 'ま', 'み', 'む', 'め', 'も', 'や', 'い', 'ゆ', 'よ', 'ら', 'り', 'る', 'れ', 'ろ', 'わ', 'う', 'を', 'ん', 'ヴ', 'が', 'ぎ', 'ぐ', 'げ', 'ご', 'ざ', 'じ', 'じ', 'ず', 'ぜ', 'ぞ', 'だ', 'ぢ', 'づ', 'で', 'ど', 'ば', 'び', 'ぶ', 'べ', 'ぼ', 'ぱ', 'ぴ', 'ぷ', 'ぺ', 'ぽ', 'ぁ', 'ぃ', 'ぅ', 'ぇ', 'ぉ', 'ぁ', 'ぃ', 'ぅ', 'ぇ', 'ぉ', 'っ', 'ゃ', 'ゅ', 'ょ', 'っ', 'ゃ', 'ゅ', 'ょ', 'ー' };
-		static string[] _Roman = new string[] { "A", "I", "U", "E", "O", "KA", "KI", "KU", "KE", "KO", "SA", "SI", "SHI", "SU", "SE", "SO", "TA", "TI", "CHI", "TU", "TSU", "TE", "TO", "NA", "NI", "NU", "NE", "NO", "HA", "HI", "HU", "FU", "HE", "HO", "MA", "MI", "MU", "ME", "MO", "YA", "YI", "YU", "YO", "RA", "RI", "RU", "RE", "RO", "WA", "WU", "WO", "N", "VU", "GA", "GI", "GU", "GE", "GO", "ZA", "ZI", "JI", "ZU", "ZE", "ZO", "DA", "DI", "DU", "DE", "DO", "BA", "BI", "BU", "BE", "BO", "PA", "PI", "PU", "PE", "PO", "LA", "LI", "LU", "LE", "LO", "XA", "XI", "XU", "XE", "XO", "LTU", "LYA", "LYU", "LYO", "XTU", "XYA", "XYU", "XYO", "-" };
+		static char[] OneKana = new char[] { 'あ', 'い', 'う', 'え', 'お', 'か', 'き', 'く', 'け', 'こ', 'さ', 'し', 'し', 'す', 'せ', 'そ', 'た', 'ち', 'ち', 'つ', 'つ', 'て', 'と', 'な', 'に', 'ぬ', 'ね', 'の', 'は', 'ひ', 'ふ', 'ふ', 'へ', 'ほ', 'ま', 'み', 'む', 'め', 'も', 'や', 'い', 'ゆ', 'よ', 'ら', 'り', 'る', 'れ', 'ろ', 'わ', 'う', 'を', 'ん', 'ヴ', 'が', 'ぎ', 'ぐ', 'げ', 'ご', 'ざ', 'じ', 'じ', 'ず', 'ぜ', 'ぞ', 'だ', 'ぢ', 'づ', 'で', 'ど', 'ば', 'び', 'ぶ', 'べ', 'ぼ', 'ぱ', 'ぴ', 'ぷ', 'ぺ', 'ぽ', 'ぁ', 'ぃ', 'ぅ', 'ぇ', 'ぉ', 'ぁ', 'ぃ', 'ぅ', 'ぇ', 'ぉ', 'っ', 'ゃ', 'ゅ', 'ょ', 'っ', 'ゃ', 'ゅ', 'ょ', 'ー' };
+		static string[] OneKanaRoman = new string[] { "A", "I", "U", "E", "O", "KA", "KI", "KU", "KE", "KO", "SA", "SI", "SHI", "SU", "SE", "SO", "TA", "TI", "CHI", "TU", "TSU", "TE", "TO", "NA", "NI", "NU", "NE", "NO", "HA", "HI", "HU", "FU", "HE", "HO", "MA", "MI", "MU", "ME", "MO", "YA", "YI", "YU", "YO", "RA", "RI", "RU", "RE", "RO", "WA", "WU", "WO", "N", "VU", "GA", "GI", "GU", "GE", "GO", "ZA", "ZI", "JI", "ZU", "ZE", "ZO", "DA", "DI", "DU", "DE", "DO", "BA", "BI", "BU", "BE", "BO", "PA", "PI", "PU", "PE", "PO", "LA", "LI", "LU", "LE", "LO", "XA", "XI", "XU", "XE", "XO", "LTU", "LYA", "LYU", "LYO", "XTU", "XYA", "XYU", "XYO", "-" };
 		/// <summary>
-		/// Index-aligned with Roman.
+		/// Index-aligned with TwoKanaRoman.
 		/// </summary>
-		static string[] Hiri = new string[] { "いぇ", "うぃ", "うぇ", "きゃ", "きぃ", "きゅ", "きぇ", "きょ", "ぎゃ", "ぎぃ", "ぎゅ", "ぎぇ", "ぎょ", "しゃ", "しぃ", "しゅ", "しぇ", "しょ", "しゃ", "しゅ", "しぇ", "しょ", "じゃ", "じゃ", "じぃ", "じゅ", "じゅ", "じぇ", "じぇ", "じょ", "じょ", "じゃ", "じぃ", "じゅ", "じぇ", "じょ", "ちゃ", "ちぃ", "ちゅ", "ちぇ", "ちょ", "ちゃ", "ちぃ", "ちゅ", "ちぇ", "ちょ", "ちゃ", "ちゅ", "ちぇ", "ちょ", "ぢゃ", "ぢぃ", "ぢゅ", "ぢぇ", "ぢょ", "てゃ", "てぃ", "てゅ", "てぇ", "てょ", "でゃ", "でぃ", "でゅ", "でぇ", "でょ", "にゃ", "にぃ", "にゅ", "にぇ", "にょ", "ひゃ", "ひぃ", "ひゅ", "ひぇ", "ひょ", "びゃ", "びぃ", "びゅ", "びぇ", "びょ", "ぴゃ", "ぴぃ", "ぴゅ", "ぴぇ", "ぴょ", "ふぁ", "ふぃ", "ふぇ", "ふぉ", "ふゃ", "ふぃ", "ふゅ", "ふぇ", "ふょ", "みゃ", "みぃ", "みゅ", "みぇ", "みょ", "りゃ", "りぃ", "りゅ", "りぇ", "りょ" };
-		static string[] Roman = new string[] { "YE", "WI", "WE", "KYA", "KYI", "KYU", "KYE", "KYO", "GYA", "GYI", "GYU", "GYE", "GYO", "SYA", "SYI", "SYU", "SYE", "SYO", "SHA", "SHU", "SHE", "SHO", "JA", "JYA", "JYI", "JU", "JYU", "JE", "JYE", "JO", "JYO", "ZYA", "ZYI", "ZYU", "ZYE", "ZYO", "TYA", "TYI", "TYU", "TYE", "TYO", "CYA", "CYI", "CYU", "CYE", "CYO", "CHA", "CHU", "CHE", "CHO", "DYA", "DYI", "DYU", "DYE", "DYO", "THA", "THI", "THU", "THE", "THO", "DHA", "DHI", "DHU", "DHE", "DHO", "NYA", "NYI", "NYU", "NYE", "NYO", "HYA", "HYI", "HYU", "HYE", "HYO", "BYA", "BYI", "BYU", "BYE", "BYO", "PYA", "PYI", "PYU", "PYE", "PYO", "FA", "FI", "FE", "FO", "FYA", "FYI", "FYU", "FYE", "FYO", "MYA", "MYI", "MYU", "MYE", "MYO", "RYA", "RYI", "RYU", "RYE", "RYO" };
+		static string[] TwoKana = new string[] { "いぇ", "うぃ", "うぇ", "きゃ", "きぃ", "きゅ", "きぇ", "きょ", "ぎゃ", "ぎぃ", "ぎゅ", "ぎぇ", "ぎょ", "しゃ", "しぃ", "しゅ", "しぇ", "しょ", "しゃ", "しゅ", "しぇ", "しょ", "じゃ", "じゃ", "じぃ", "じゅ", "じゅ", "じぇ", "じぇ", "じょ", "じょ", "じゃ", "じぃ", "じゅ", "じぇ", "じょ", "ちゃ", "ちぃ", "ちゅ", "ちぇ", "ちょ", "ちゃ", "ちぃ", "ちゅ", "ちぇ", "ちょ", "ちゃ", "ちゅ", "ちぇ", "ちょ", "ぢゃ", "ぢぃ", "ぢゅ", "ぢぇ", "ぢょ", "てゃ", "てぃ", "てゅ", "てぇ", "てょ", "でゃ", "でぃ", "でゅ", "でぇ", "でょ", "にゃ", "にぃ", "にゅ", "にぇ", "にょ", "ひゃ", "ひぃ", "ひゅ", "ひぇ", "ひょ", "びゃ", "びぃ", "びゅ", "びぇ", "びょ", "ぴゃ", "ぴぃ", "ぴゅ", "ぴぇ", "ぴょ", "ふぁ", "ふぃ", "ふぇ", "ふぉ", "ふゃ", "ふぃ", "ふゅ", "ふぇ", "ふょ", "みゃ", "みぃ", "みゅ", "みぇ", "みょ", "りゃ", "りぃ", "りゅ", "りぇ", "りょ" };
+		static string[] TwoKanaRoman = new string[] { "YE", "WI", "WE", "KYA", "KYI", "KYU", "KYE", "KYO", "GYA", "GYI", "GYU", "GYE", "GYO", "SYA", "SYI", "SYU", "SYE", "SYO", "SHA", "SHU", "SHE", "SHO", "JA", "JYA", "JYI", "JU", "JYU", "JE", "JYE", "JO", "JYO", "ZYA", "ZYI", "ZYU", "ZYE", "ZYO", "TYA", "TYI", "TYU", "TYE", "TYO", "CYA", "CYI", "CYU", "CYE", "CYO", "CHA", "CHU", "CHE", "CHO", "DYA", "DYI", "DYU", "DYE", "DYO", "THA", "THI", "THU", "THE", "THO", "DHA", "DHI", "DHU", "DHE", "DHO", "NYA", "NYI", "NYU", "NYE", "NYO", "HYA", "HYI", "HYU", "HYE", "HYO", "BYA", "BYI", "BYU", "BYE", "BYO", "PYA", "PYI", "PYU", "PYE", "PYO", "FA", "FI", "FE", "FO", "FYA", "FYI", "FYU", "FYE", "FYO", "MYA", "MYI", "MYU", "MYE", "MYO", "RYA", "RYI", "RYU", "RYE", "RYO" };
 		#endregion
 		/// <summary>
 		/// 指定した位置の仮名をローマ字に変換します。2文字の仮名を先に、次に1文字の仮名を探します。
@@ -314,23 +314,23 @@ namespace Produire
 		/// <returns>ローマ字。一致しない場合は空文字</returns>
 		public static string GetRoman(string input, int start, out int romanlen)
 		{
-			int ichiCount = Ichi.Length;
-			int hiriCount = Hiri.Length;
-			char getted = input[start];
-			for (int i = 0; i < hiriCount; i++)
+			int oneKanaCount = OneKana.Length;
+			int twoKanaCount = TwoKana.Length;
+			char kana = input[start];
+			for (int i = 0; i < twoKanaCount; i++)
 			{
-				if (start < input.Length - 1 && input.Substring(start, 2) == Hiri[i])
+				if (start < input.Length - 1 && input.Substring(start, 2) == TwoKana[i])
 				{
 					romanlen = 2;
-					return Roman[i];
+					return TwoKanaRoman[i];
 				}
 			}
-			for (int i = 0; i < ichiCount; i++)
+			for (int i = 0; i < oneKanaCount; i++)
 			{
-				if (getted == Ichi[i])
+				if (kana == OneKana[i])
 				{
 					romanlen = 1;
-					return _Roman[i];
+					return OneKanaRoman[i];
 				}
 			}
 			romanlen = 0;
@@ -342,19 +342,19 @@ namespace Produire
 		/// </summary>
 		public static string FromRoman(string roma)
 		{
-			System.Text.StringBuilder sb = new StringBuilder();
+			StringBuilder sb = new StringBuilder();
 			int romaIndex = 0 /*roman*/;
-			int hiriCount = Hiri.Length;
-			int ichiCount = Ichi.Length;
-			int posts = roma.Length;
+			int twoKanaCount = TwoKana.Length;
+			int oneKanaCount = OneKana.Length;
+			int romaLength = roma.Length;
 			roma = roma.ToUpper();
-			while (romaIndex < posts)
+			while (romaIndex < romaLength)
 			{
 				bool matched = false;
-				for (int i = 0; i < hiriCount; i++)
+				for (int i = 0; i < twoKanaCount; i++)
 				{
-					string match = Roman[i];
-					string ins = Hiri[i];
+					string match = TwoKanaRoman[i];
+					string ins = TwoKana[i];
 					if (romaIndex + match.Length - 1 < roma.Length && roma.Substring(romaIndex, match.Length) == match)
 					{
 						romaIndex += match.Length;
@@ -366,10 +366,10 @@ namespace Produire
 				//'2文字で一致しなかった場合、1文字での判定を行う
 				if (!matched)
 				{
-					for (int i = 0; i < ichiCount; i++)
+					for (int i = 0; i < oneKanaCount; i++)
 					{
-						string match = _Roman[i];
-						char ins = Ichi[i];
+						string match = OneKanaRoman[i];
+						char ins = OneKana[i];
 						if (romaIndex + match.Length - 1 < roma.Length && roma.Substring(romaIndex, match.Length) == match)
 						{
 							romaIndex += match.Length;
