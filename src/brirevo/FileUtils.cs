@@ -153,7 +153,7 @@ namespace brirevo
 		/// <returns>ファイルの内容</returns>
 		public static string OpenText(string fullPath)
 		{
-			return OpenText(fullPath, (Encoding)null);
+			return OpenText(fullPath, null);
 		}
 
 		/// <summary>
@@ -312,7 +312,7 @@ namespace brirevo
 		{
 			int len = bytes.Length;
 			int bin = 0;
-			int jisExt = 0, sjis = 0;
+			int sjis = 0;
 			int euc = 0;
 			int utf8 = 0;
 			// A UTF-8 BOM or a UTF-16 LE BOM decides the result before any scoring. Both checks
@@ -328,7 +328,6 @@ namespace brirevo
 			}
 			if (bin > 0)
 			{
-				if (jisExt > 0) return System.Text.Encoding.Unicode;
 				// 不明
 				return null;
 			}
@@ -346,37 +345,37 @@ namespace brirevo
 					if (len - 2 > idx &&
 						nxt == 0x24 && bytes[idx + 2] == 0x40)
 					{
-						return System.Text.Encoding.GetEncoding(50220);	// 5022
+						return System.Text.Encoding.GetEncoding(50220);
 					}
 
 					if (len - 2 > idx &&
 						nxt == 0x24 && bytes[idx + 2] == 0x42)
 					{
-						return System.Text.Encoding.GetEncoding(50220);	// 5022
+						return System.Text.Encoding.GetEncoding(50220);
 					}
 
 					if (len - 5 > idx &&
 						nxt == 0x26 && bytes[idx + 2] == 0x40 && bytes[idx + 3] == 0x1B
 						&& bytes[idx + 4] == 0x24 && bytes[idx + 5] == 0x42)
 					{
-						return System.Text.Encoding.GetEncoding(50220);	// 5022
+						return System.Text.Encoding.GetEncoding(50220);
 					}
 
 					if (len - 3 > idx &&
 						nxt == 0x24 && bytes[idx + 2] == 0x28 && bytes[idx + 3] == 0x44)
 					{
-						return System.Text.Encoding.GetEncoding(50220);	// 5022
+						return System.Text.Encoding.GetEncoding(50220);
 					}
 
 					if (len - 2 > idx &&
 						nxt == 0x28 && (bytes[idx + 2] == 0x42 || bytes[idx + 2] == 0x4a))
 					{
-						return System.Text.Encoding.GetEncoding(50220);	// 5022
+						return System.Text.Encoding.GetEncoding(50220);
 					}
 					if (len - 2 > idx &&
 						nxt == 0x28 && bytes[idx + 2] == 0x49)
 					{
-						return System.Text.Encoding.GetEncoding(50220);	// 5022
+						return System.Text.Encoding.GetEncoding(50220);
 					}
 				}
 			}
@@ -606,24 +605,24 @@ namespace brirevo
 			if (path.Length == 0) return new string[] { };
 
 			string current;
-			string[] patten;
+			string[] pattern;
 			if (CheckWildPath(System.IO.Path.GetFileName(path)) == true)
 			{
 				current = OnlyDirectory(path);
 				string ptn = System.IO.Path.GetFileName(path);
 				// A wildcard last segment is split on ';' into several patterns. Without a
 				// wildcard the whole path is taken as a folder and every file in it is listed.
-				if (ptn.Length == 0) patten = new string[] { "*.*" };
-				else patten = ptn.Split(';');
+				if (ptn.Length == 0) pattern = new string[] { "*.*" };
+				else pattern = ptn.Split(';');
 			}
 			else
 			{
 				current = path.EndsWith(Path.DirectorySeparatorChar.ToString()) ? path : path + Path.DirectorySeparatorChar;
-				patten = new string[] { "*.*" };
+				pattern = new string[] { "*.*" };
 			}
 
 			List<string> ret = new List<string>();
-			GetFileList(ret, current, patten, style, null);
+			GetFileList(ret, current, pattern, style, null);
 
 			return ret.ToArray();
 		}
@@ -638,7 +637,7 @@ namespace brirevo
 			return false;
 		}
 
-		private static bool GetFileList(List<string> list, string folder, string[] pattens, FileFolderListResult style, string prefix)
+		private static bool GetFileList(List<string> list, string folder, string[] patterns, FileFolderListResult style, string prefix)
 		{
 			if (prefix == null) prefix = string.Empty;
 			if (folder.Length == 0) folder = YenSuffix(System.IO.Directory.GetCurrentDirectory());
@@ -650,8 +649,8 @@ namespace brirevo
 			// With a single pattern the filesystem filters the files. With several ';'-separated
 			// patterns every file is listed and each one is tested with IsMatchFileName, which
 			// ignores case.
-			if (pattens.Length == 1)
-				files = dir.GetFiles(pattens[0]);
+			if (patterns.Length == 1)
+				files = dir.GetFiles(patterns[0]);
 			else
 				files = dir.GetFiles();
 
@@ -659,11 +658,11 @@ namespace brirevo
 			{
 				FileInfo aFile = files[i];
 				bool MatchFileName = false;
-				if (pattens.Length > 1)
+				if (patterns.Length > 1)
 				{
-					for (int j = 0; j < pattens.Length; j++)
+					for (int j = 0; j < patterns.Length; j++)
 					{
-						if (IsMatchFileName(aFile.Name, pattens[j]))
+						if (IsMatchFileName(aFile.Name, patterns[j]))
 						{
 							MatchFileName = true;
 							break;
@@ -804,29 +803,29 @@ namespace brirevo
 			if (path.Length == 0) return new string[] { };
 
 			string current;
-			string[] patten;
+			string[] pattern;
 			if (CheckWildPath(System.IO.Path.GetFileName(path)) == true)
 			{
 				current = OnlyDirectory(path);
 				string ptn = OnlyFileName(path);
-				if (ptn.Length == 0) patten = new string[] { "*.*" };
-				else patten = ptn.Split(';');
+				if (ptn.Length == 0) pattern = new string[] { "*.*" };
+				else pattern = ptn.Split(';');
 			}
 			else
 			{
 				current = path.EndsWith(Path.DirectorySeparatorChar.ToString()) ? path : path + Path.DirectorySeparatorChar;
-				patten = new string[] { "*.*" };
+				pattern = new string[] { "*.*" };
 			}
 
 			List<string> ret = new List<string>();
-			GetFileListAll(ret, current, patten, style, null);
+			GetFileListAll(ret, current, pattern, style, null);
 
 			return ret.ToArray();
 		}
 
-		private static void GetFileListAll(List<string> list, string folder, string[] pattens, FileFolderListResult style, string prefix)
+		private static void GetFileListAll(List<string> list, string folder, string[] patterns, FileFolderListResult style, string prefix)
 		{
-			GetFileList(list, folder, pattens, style, prefix);
+			GetFileList(list, folder, patterns, style, prefix);
 			try
 			{
 				// Subfolder listing errors, such as access denied, are swallowed, so the walk
@@ -838,14 +837,14 @@ namespace brirevo
 				{
 					foreach (string it in dirList)
 					{
-						GetFileListAll(list, folder + it + Path.DirectorySeparatorChar, pattens, style, prefix + it + Path.DirectorySeparatorChar);
+						GetFileListAll(list, folder + it + Path.DirectorySeparatorChar, patterns, style, prefix + it + Path.DirectorySeparatorChar);
 					}
 				}
 				else
 				{
 					foreach (string it in dirList)
 					{
-						GetFileListAll(list, style == FileFolderListResult.NameOnly ? folder + it + Path.DirectorySeparatorChar : it, pattens, style, prefix);
+						GetFileListAll(list, style == FileFolderListResult.NameOnly ? folder + it + Path.DirectorySeparatorChar : it, patterns, style, prefix);
 					}
 				}
 			}
@@ -862,7 +861,7 @@ namespace brirevo
 			if (path.Length == 0) return new string[] { };
 
 			string current;
-			string[] patten;
+			string[] pattern;
 
 			// A path that is not an existing folder is read as a folder plus a pattern in its last
 			// segment.
@@ -870,29 +869,29 @@ namespace brirevo
 			{
 				current = OnlyDirectory(path);
 				string ptn = Path.GetFileName(path);
-				if (ptn.Length == 0) patten = new string[] { "*.*" };
-				else patten = ptn.Split(';');
+				if (ptn.Length == 0) pattern = new string[] { "*.*" };
+				else pattern = ptn.Split(';');
 			}
 			else
 			{
 				current = path;
-				patten = new string[] { "*.*" };
+				pattern = new string[] { "*.*" };
 			}
 
 			List<string> ret = new List<string>();
-			GetDirectoryList(ret, current, patten, style, null);
+			GetDirectoryList(ret, current, pattern, style, null);
 
 			return ret.ToArray();
 		}
-		private static void GetDirectoryList(List<string> list, string folder, string[] pattens, FileFolderListResult style, string prefix)
+		private static void GetDirectoryList(List<string> list, string folder, string[] patterns, FileFolderListResult style, string prefix)
 		{
 			if (prefix == null) prefix = string.Empty;
 			bool relative = style != FileFolderListResult.FullPath;
 
 			DirectoryInfo dir = new DirectoryInfo(folder);
 			DirectoryInfo[] dirs;
-			if (pattens.Length == 1)
-				dirs = dir.GetDirectories(pattens[0]);
+			if (patterns.Length == 1)
+				dirs = dir.GetDirectories(patterns[0]);
 			else
 				dirs = dir.GetDirectories();
 
@@ -900,11 +899,11 @@ namespace brirevo
 			{
 				DirectoryInfo aDir = dirs[i];
 				bool MatchFileName = false;
-				if (pattens.Length > 1)
+				if (patterns.Length > 1)
 				{
-					for (int j = 0; j < pattens.Length; j++)
+					for (int j = 0; j < patterns.Length; j++)
 					{
-						if (IsMatchFileName(aDir.Name, pattens[j]))
+						if (IsMatchFileName(aDir.Name, patterns[j]))
 						{
 							MatchFileName = true;
 							break;
@@ -928,44 +927,44 @@ namespace brirevo
 			if (path.Length == 0) return new string[] { };
 
 			string current;
-			string patten;
+			string pattern;
 
 			if (Directory.Exists(path) == false)
 			{
 				current = OnlyDirectory(path);
-				patten = Path.GetFileName(path);
-				if (patten.Length == 0) patten = "*.*";
+				pattern = Path.GetFileName(path);
+				if (pattern.Length == 0) pattern = "*.*";
 			}
 			else
 			{
 				current = YenSuffix(path);
-				patten = "*.*";
+				pattern = "*.*";
 			}
 
 			List<string> ret = new List<string>();
-			GetDirectoryListAll(ret, current, patten, style, null);
+			GetDirectoryListAll(ret, current, pattern, style, null);
 
 			return ret.ToArray();
 		}
-		private static void GetDirectoryListAll(List<string> list, string folder, string patten, FileFolderListResult style, string prefix)
+		private static void GetDirectoryListAll(List<string> list, string folder, string pattern, FileFolderListResult style, string prefix)
 		{
 			if (prefix == null) prefix = string.Empty;
 			string[] tmpList = GetDirectoryList(folder, style);
 			// Only the folders that match the pattern are added; the walk below goes through every subfolder.
-			GetDirectoryList(list, folder, patten.Split(';'), style, prefix);
+			GetDirectoryList(list, folder, pattern.Split(';'), style, prefix);
 
 			if (style == FileFolderListResult.RelativePath)
 			{
 				foreach (string it in tmpList)
 				{
-					GetDirectoryListAll(list, folder + it + Path.DirectorySeparatorChar, patten, style, prefix + it + Path.DirectorySeparatorChar);
+					GetDirectoryListAll(list, folder + it + Path.DirectorySeparatorChar, pattern, style, prefix + it + Path.DirectorySeparatorChar);
 				}
 			}
 			else
 			{
 				foreach (string it in tmpList)
 				{
-					GetDirectoryListAll(list, style == FileFolderListResult.NameOnly ? folder + it + Path.DirectorySeparatorChar : it, patten, style, null);
+					GetDirectoryListAll(list, style == FileFolderListResult.NameOnly ? folder + it + Path.DirectorySeparatorChar : it, pattern, style, null);
 				}
 			}
 		}
@@ -979,7 +978,7 @@ namespace brirevo
 		public static int IndexOfSpace(string path)
 		{
 			//半角スペースの位置取得
-			bool QuarterMode = false;
+			bool quoted = false;
 			int left_space = -1;
 			// A space inside double quotes is not a separator. Each '"' toggles the quoted state,
 			// and the first unquoted space ends the search; the result is -1 if there is none.
@@ -989,12 +988,12 @@ namespace brirevo
 				//スペース見つけたら、状態確認して終了
 				if (c == ' ')
 				{
-					if (QuarterMode == false)
+					if (quoted == false)
 						left_space = i;
 				}
 				else if (c == '"')
 				{
-					QuarterMode = !QuarterMode;
+					quoted = !quoted;
 				}
 			}
 			return left_space;
@@ -1097,7 +1096,7 @@ namespace brirevo
 		static Dictionary<SpecialPaths, string> pathTable = new Dictionary<SpecialPaths, string>();
 
 		// アクセスに注意する必要があるパスのリスト
-		static string[] WarnningList;
+		static string[] WarningList;
 
 		// アクセスが危険なパスのリスト
 		static string[] DangerousList;
@@ -1129,9 +1128,9 @@ namespace brirevo
 					GetSpecialPath(SpecialPaths.CommonApplicationData)
 				};
 			}
-			if (WarnningList == null)
+			if (WarningList == null)
 			{
-				WarnningList = new string[]{
+				WarningList = new string[]{
 					GetSpecialPath(SpecialPaths.Windows),
 					GetSpecialPath(SpecialPaths.WindowsSystem),
 					GetSpecialPath(SpecialPaths.ProgramFiles),
@@ -1172,10 +1171,10 @@ namespace brirevo
 			if (!string.IsNullOrEmpty(winSystem) && string.Compare(OnlyDirectory(path), winSystem.Substring(0, 3), true) == 0)
 				return true;
 
-			for (int i = 0; i < WarnningList.Length; i++)
+			for (int i = 0; i < WarningList.Length; i++)
 			{
-				if (!string.IsNullOrEmpty(WarnningList[i]) &&
-					path.StartsWith(WarnningList[i], StringComparison.CurrentCultureIgnoreCase))
+				if (!string.IsNullOrEmpty(WarningList[i]) &&
+					path.StartsWith(WarningList[i], StringComparison.CurrentCultureIgnoreCase))
 					return true;
 			}
 
