@@ -8,7 +8,7 @@ namespace Produire
     /// </summary>
     public abstract class IProduireHost
     {
-        protected Dictionary<Type, IRdrHostService> services = new Dictionary<Type, Produire.IRdrHostService>();
+        protected Dictionary<Type, IRdrHostService> services = new Dictionary<Type, IRdrHostService>();
 
         public IProduireHost() { }
         public abstract bool IsStoped { get; }
